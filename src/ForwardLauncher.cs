@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ForwardLauncher : MonoBehaviour
+{
+	public int moveSpeed;
+
+	public int forceMod;
+
+	private int go;
+
+	public ForwardLauncher()
+	{
+		moveSpeed = System.Convert.ToInt32(5);
+		forceMod = System.Convert.ToInt32(10);
+		go = System.Convert.ToInt32(1);
+	}
+
+	public virtual void Update()
+	{
+		if (go == 1)
+		{
+			// Runs on the first frame only: 5 × 10 = 50 force along forward.
+			rigidbody.AddForce((float)System.Convert.ToSingle(moveSpeed) * (float)System.Convert.ToSingle(forceMod) * transform.forward);
+			go = 0;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Rotate : MonoBehaviour
+{
+	public int AngleX;
+
+	public int AngleY;
+
+	public int AngleZ;
+
+	public Rotate()
+	{
+	}
+
+	/// <summary>
+	/// Degrees per frame about each local axis.
+	/// </summary>
+	public virtual void Update()
+	{
+		transform.Rotate((float)System.Convert.ToInt32(AngleX), (float)System.Convert.ToInt32(AngleY), (float)System.Convert.ToInt32(AngleZ));
+	}
+}

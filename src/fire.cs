@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class fire : MonoBehaviour
+{
+	public GameObject projectile;
+
+	public float fireRate;
+
+	private float nextFire;
+
+	public fire()
+	{
+		this.fireRate = System.Convert.ToSingle(0.5);
+	}
+
+	public virtual void Update()
+	{
+		// With R held, it fires at most once per fireRate seconds. A shot at 3.0 allows the next
+		// after 3.5.
+		if (Input.GetKey("r") && Time.time > nextFire)
+		{
+			this.nextFire = Time.time + this.fireRate;
+			GameObject gameObject = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+		}
+	}
+}
