@@ -8,6 +8,7 @@ public class HUD : MonoBehaviour
 {
     public GUISkin guiSkin;
     private int disp;
+    public int time;
 
     public HUD()
     {
@@ -173,6 +174,14 @@ public class HUD : MonoBehaviour
     public virtual void NextLine()
     {
         this.disp++;
+    }
+
+    /// <summary>
+    /// Adds A to the time; a checkpoint's Pickup calls it by name on its first touch.
+    /// </summary>
+    public virtual void addTime(int A)
+    {
+        this.time += A;
     }
 
     public virtual void Main()
