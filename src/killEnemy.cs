@@ -27,6 +27,7 @@ public class killEnemy : MonoBehaviour
 		{
 			AudioSource.PlayClipAtPoint(Kill, transform.position);
 			UnityEngine.Object.Destroy(box);
+			this.kill = System.Convert.ToInt32(1);
 		}
 	}
 
