@@ -57,7 +57,8 @@ namespace UnityEngine
     {
         // The host's scene: every object made since the last level load, destroyed ones too until then.
         public static readonly List<GameObject> scene = new List<GameObject>();
-        internal readonly List<Component> components = new List<Component>();
+        // What is attached, in order: the host's view of an object.
+        public readonly List<Component> components = new List<Component>();
         internal float destroyAt = float.PositiveInfinity;
         internal bool kept;
         public readonly Transform transform;
@@ -347,12 +348,9 @@ namespace UnityEngine
     // and loads nothing in their place.
     public static class Application
     {
-        public static int loadedLevel;
-
         public static void LoadLevel(int index)
         {
             Console.WriteLine("load level " + index);
-            loadedLevel = index;
             GameObject.scene.RemoveAll(g => !g.kept || !g.live);
         }
     }
