@@ -46,11 +46,13 @@ public class ContraptionTests : Host
         Near(Vector3.right, rotate.transform.forward);
 
         var turn = Make<Turn>();
+        Input.Hold("d");
         for (var i = 0; i < 45; i++)
-            Frame(turn.Update, "d");
+            Frame(turn.Update);
         Near(Vector3.right, turn.transform.forward);
+        Input.Hold("a");
         for (var i = 0; i < 45; i++)
-            Frame(turn.Update, "a", "d");
+            Frame(turn.Update);
         Near(Vector3.forward, turn.transform.forward);
 
         var look = Make<LookAt>();
