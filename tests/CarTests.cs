@@ -63,8 +63,7 @@ public class CarTests : Host
         status.music = Clip("music");
         status.carSound = Clip("engine");
         status.turboSound = Clip("turbo");
-        status.pos3 = new GameObject("pos3").transform;
-        status.pos3.position = new Vector3(3f, 0f, 0f);
+        status.pos3 = At("pos3", new Vector3(3f, 0f, 0f));
         status.pos3.Rotate(0f, 90f, 0f);
         status.health = 150;
         status.Awake();

@@ -56,8 +56,7 @@ public class ContraptionTests : Host
         Near(Vector3.forward, turn.transform.forward);
 
         var look = Make<LookAt>();
-        look.target = new GameObject("target").transform;
-        look.target.position = new Vector3(2f, 3f, 6f);
+        look.target = At("target", new Vector3(2f, 3f, 6f));
         look.Update();
         Near(new Vector3(2f / 7f, 3f / 7f, 6f / 7f), look.transform.forward);
 
@@ -122,9 +121,8 @@ public class ContraptionTests : Host
         launcher.speed = 100;
         var lift = Make<giveMeALift>();
         lift.box = new GameObject("crate");
-        lift.pos1 = new GameObject("pos1").transform;
-        lift.pos2 = new GameObject("pos2").transform;
-        lift.pos2.position = Vector3.up;
+        lift.pos1 = At("pos1", new Vector3(0f, 0f, 0f));
+        lift.pos2 = At("pos2", Vector3.up);
         var kill = Make<killEnemy>();
         kill.box = new GameObject("enemy");
         kill.Kill = Clip("Kill");

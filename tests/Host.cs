@@ -35,6 +35,13 @@ public abstract class Host : IDisposable
     protected static T Make<T>(string name = "object") where T : Component =>
         new GameObject(name).AddComponent<T>();
 
+    protected static Transform At(string name, Vector3 position)
+    {
+        var transform = new GameObject(name).transform;
+        transform.position = position;
+        return transform;
+    }
+
     protected static AudioClip Clip(string name) => new AudioClip { name = name };
 
     // What touches: the object's collider.

@@ -21,13 +21,6 @@ public class PlatformerTests : Host
         return move;
     }
 
-    static Transform At(string name, Vector3 position)
-    {
-        var transform = new GameObject(name).transform;
-        transform.position = position;
-        return transform;
-    }
-
     // The player, the Tracker and the BackgroundSound, as a platformer level has them.
     static Player Level()
     {
