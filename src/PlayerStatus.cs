@@ -28,7 +28,8 @@ public class PlayerStatus : MonoBehaviour
     public virtual void Awake()
     {
         // Adds three looping sources to this object: music at 0.25, plus engine and turbo sounds
-        // that both run. Turbo starts muted, so switching only changes volumes.
+        // that both run. Turbo starts muted, so switching only changes volumes. Each is started
+        // here: a source added at run time awoke before its clip was set.
         this.backgroundMusic = (AudioSource)base.gameObject.AddComponent(
             typeof(AudioSource)
         );
@@ -36,6 +37,7 @@ public class PlayerStatus : MonoBehaviour
         this.backgroundMusic.playOnAwake = true;
         this.backgroundMusic.clip = this.music;
         this.backgroundMusic.volume = 0.25f;
+        this.backgroundMusic.Play();
         this.CarSound = (AudioSource)base.gameObject.AddComponent(
             typeof(AudioSource)
         );
@@ -43,6 +45,7 @@ public class PlayerStatus : MonoBehaviour
         this.CarSound.playOnAwake = true;
         this.CarSound.clip = this.carSound;
         this.CarSound.volume = 1f;
+        this.CarSound.Play();
         this.TurboSound = (AudioSource)base.gameObject.AddComponent(
             typeof(AudioSource)
         );
@@ -50,6 +53,7 @@ public class PlayerStatus : MonoBehaviour
         this.TurboSound.playOnAwake = true;
         this.TurboSound.clip = this.turboSound;
         this.TurboSound.volume = 0f;
+        this.TurboSound.Play();
     }
 
     public virtual void Update()

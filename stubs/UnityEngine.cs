@@ -162,6 +162,9 @@ namespace UnityEngine
         public bool loop;
         public bool playOnAwake;
 
+        // Nothing plays on awake here: a source plays once Play is called.
+        public void Play() => Console.WriteLine("play " + clip?.name);
+
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) =>
             Console.WriteLine("play " + clip?.name + " at " + position);
     }

@@ -70,6 +70,7 @@ public class CarTests : Host
         var sources = car.gameObject.components.OfType<AudioSource>().ToArray();
         Assert.Equal(new[] { "music", "engine", "turbo" }, sources.Select(s => s.clip.name));
         Assert.All(sources, s => Assert.True(s.loop));
+        Assert.Equal(new[] { "play music", "play engine", "play turbo" }, Lines);
         Frame(status.Update);
         Assert.Equal(new[] { 0.25f, 1f, 0f }, sources.Select(s => s.volume));
         Frame(() => { car.Update(); status.Update(); }, "t");
