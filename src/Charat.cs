@@ -16,6 +16,9 @@ public class Charat : MonoBehaviour
     private int state;
     private bool grounded;
     private int jumpLimit;
+    private bool tDown;
+    private bool yDown;
+    private bool jumpDown;
 
     public Charat()
     {
@@ -54,18 +57,28 @@ public class Charat : MonoBehaviour
         }
     }
 
+    // A key-down flag lasts one frame, which may hold no physics step: Update keeps each press until
+    // the next FixedUpdate takes it.
+    public virtual void Update()
+    {
+        this.tDown |= Input.GetKeyDown("t");
+        this.yDown |= Input.GetKeyDown("y");
+        this.jumpDown |= Input.GetButtonDown("Jump");
+    }
+
     public virtual void FixedUpdate()
     {
         bool flag = true;
-        if (Input.GetKeyDown("t"))
+        if (this.tDown)
         {
             this.caseVar = 1;
         }
-        if (Input.GetKeyDown("y"))
+        if (this.yDown)
         {
             this.caseVar = 0;
         }
-        bool buttonDown = Input.GetButtonDown("Jump");
+        bool buttonDown = this.jumpDown;
+        this.tDown = this.yDown = this.jumpDown = false;
         float x = Input.GetAxis("Horizontal");
         float y = Input.GetAxis("Vertical");
         // Input is scaled by the force value left from the previous step, because the switch below

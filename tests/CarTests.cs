@@ -133,14 +133,16 @@ public class CarTests : Host
         charat.OnCollisionEnter();
         Frame(charat.FixedUpdate);
         Near(new Vector3(0.2f, 0f, 0.3f), body.velocity);
-        Frame(charat.FixedUpdate, "t");
+        Frame(charat.Update, "t");
+        Frame(charat.FixedUpdate);
         Assert.Equal(40, charat.GetTurbo());
         Frame(charat.FixedUpdate);
         Near(new Vector3(0.6f, 0f, 1.2f), body.velocity);
         body.velocity = new Vector3(0f, 0f, 39.9f);
         Frame(charat.FixedUpdate);
         Near(new Vector3(0.2f, 0f, 40.5f), body.velocity);
-        Frame(charat.FixedUpdate, "y");
+        Frame(charat.Update, "y");
+        Frame(charat.FixedUpdate);
         Assert.Equal(20, charat.GetTurbo());
         Near(new Vector3(0.2f, 0f, 40.5f), body.velocity);
         body.velocity = Vector3.forward;
@@ -161,12 +163,15 @@ public class CarTests : Host
         body.velocity = Vector3.up;
         for (var i = 0; i < 9; i++)
             Frame(charat.FixedUpdate);
-        Frame(charat.FixedUpdate, "Jump");
-        Frame(charat.FixedUpdate, "Jump");
+        Frame(charat.Update, "Jump");
+        Frame(charat.FixedUpdate);
+        Frame(charat.Update, "Jump");
+        Frame(charat.FixedUpdate);
         Near(6f, body.velocity.y);
         for (var i = 0; i < 8; i++)
             Frame(charat.FixedUpdate);
-        Frame(charat.FixedUpdate, "Jump");
+        Frame(charat.Update, "Jump");
+        Frame(charat.FixedUpdate);
         Near(11f, body.velocity.y);
     }
 }
