@@ -12,9 +12,9 @@ public class ForwardLauncher : MonoBehaviour
 
 	public ForwardLauncher()
 	{
-		moveSpeed = System.Convert.ToInt32(5);
-		forceMod = System.Convert.ToInt32(10);
-		go = System.Convert.ToInt32(1);
+		moveSpeed = 5;
+		forceMod = 10;
+		go = 1;
 	}
 
 	public virtual void Update()
@@ -22,7 +22,7 @@ public class ForwardLauncher : MonoBehaviour
 		if (go == 1)
 		{
 			// Runs on the first frame only: 5 × 10 = 50 force along forward.
-			rigidbody.AddForce((float)System.Convert.ToSingle(moveSpeed) * (float)System.Convert.ToSingle(forceMod) * transform.forward);
+			rigidbody.AddForce(moveSpeed * forceMod * transform.forward);
 			go = 0;
 		}
 	}

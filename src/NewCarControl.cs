@@ -27,7 +27,7 @@ public class NewCarControl : MonoBehaviour
 
     public virtual void Awake()
     {
-        this.realMaxspeed = this.maxspeed * 1;
+        this.realMaxspeed = this.maxspeed;
         // Squared cap for comparison with sqrMagnitude; maxspeed 50 gives 2500. It is computed
         // once here.
         this.truesmaxspeed = this.realMaxspeed * this.realMaxspeed;
@@ -133,7 +133,7 @@ public class NewCarControl : MonoBehaviour
         if (velocity.sqrMagnitude >= Convert.ToSingle(this.truesmaxspeed))
         {
             base.GetComponent<Rigidbody>().velocity = velocity.normalized
-                * (float)this.maxspeed;
+                * this.maxspeed;
         }
     }
 

@@ -27,7 +27,7 @@ public class Player : MonoBehaviour
 
 	public Player()
 	{
-		ammoPos = new Vector2((float)0, (float)0);
+		ammoPos = new Vector2(0f, 0f);
 	}
 
 	public virtual void Update()
@@ -70,10 +70,10 @@ public class Player : MonoBehaviour
 	{
 		NewMoveChar newMoveChar = (NewMoveChar)Control.GetComponent(typeof(NewMoveChar));
 		GUI.skin = guiSkin;
-		GUI.Label(new Rect(ammoPos.x, ammoPos.y, (float)150, (float)150), RuntimeServices.op_Addition("ammo: ", newMoveChar.ammo));
+		GUI.Label(new Rect(ammoPos.x, ammoPos.y, 150f, 150f), RuntimeServices.op_Addition("ammo: ", newMoveChar.ammo));
 		if (time == 1)
-			GUI.Label(new Rect(ammoPos.x, ammoPos.y + 20, (float)150, (float)150), "Time Stop: Active");
+			GUI.Label(new Rect(ammoPos.x, ammoPos.y + 20, 150f, 150f), "Time Stop: Active");
 		if (time == 0)
-			GUI.Label(new Rect(ammoPos.x, ammoPos.y + 20, (float)150, (float)150), "Time Stop: ??????");
+			GUI.Label(new Rect(ammoPos.x, ammoPos.y + 20, 150f, 150f), "Time Stop: ??????");
 	}
 }

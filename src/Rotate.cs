@@ -19,6 +19,6 @@ public class Rotate : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		transform.Rotate((float)System.Convert.ToInt32(AngleX), (float)System.Convert.ToInt32(AngleY), (float)System.Convert.ToInt32(AngleZ));
+		transform.Rotate(AngleX, AngleY, AngleZ);
 	}
 }

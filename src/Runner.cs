@@ -47,7 +47,7 @@ public class Runner : MonoBehaviour
 		velocity.x = num2 = num;
 		Vector3 vector;
 		rigidbody.velocity = vector = velocity;
-		rigidbody.AddForce(System.Convert.ToSingle(speed) * Vector3.left);
+		rigidbody.AddForce(speed * Vector3.left);
 	}
 
 	public virtual void runRight()
@@ -58,6 +58,6 @@ public class Runner : MonoBehaviour
 		velocity.x = num2 = num;
 		Vector3 vector;
 		rigidbody.velocity = vector = velocity;
-		rigidbody.AddForce(System.Convert.ToSingle(speed) * Vector3.right);
+		rigidbody.AddForce(speed * Vector3.right);
 	}
 }

@@ -23,12 +23,12 @@ public class Shoot : MonoBehaviour
 		// Each side flag fires one push once trigger is 1, then clears itself.
 		if (this.trigger == 1 && left == 1)
 		{
-			box.rigidbody.AddForce(System.Convert.ToSingle(speed) * Vector3.left);
+			box.rigidbody.AddForce(speed * Vector3.left);
 			left = 0;
 		}
 		if (this.trigger == 1 && right == 1)
 		{
-			box.rigidbody.AddForce(System.Convert.ToSingle(speed) * Vector3.right);
+			box.rigidbody.AddForce(speed * Vector3.right);
 			right = 0;
 		}
 	}

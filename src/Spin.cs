@@ -12,7 +12,7 @@ public class Spin : MonoBehaviour
 
 	public Spin()
 	{
-		speed = System.Convert.ToSingle(2);
+		speed = 2f;
 	}
 
 	public virtual void Update()
@@ -20,7 +20,7 @@ public class Spin : MonoBehaviour
 		Tracker tracker = (Tracker)Track.GetComponent(typeof(Tracker));
 		// Rotates speed degrees per frame about local z until frozen.
 		if (freeze == 0)
-			transform.Rotate((float)0, (float)0, speed);
+			transform.Rotate(0f, 0f, speed);
 		// N freezes and M resumes, only while time stop is on.
 		if (Input.GetKeyDown("n") && tracker.timeOn == 1 && freeze == 0)
 			freeze = 1;

@@ -8,12 +8,12 @@ public class SpinNoFreeze : MonoBehaviour
 
 	public SpinNoFreeze()
 	{
-		speed = System.Convert.ToSingle(2);
+		speed = 2f;
 	}
 
 	public virtual void Update()
 	{
 		// Spins speed degrees per frame about local z. It ignores time stop.
-		transform.Rotate((float)0, (float)0, speed);
+		transform.Rotate(0f, 0f, speed);
 	}
 }

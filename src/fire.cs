@@ -12,7 +12,7 @@ public class fire : MonoBehaviour
 
 	public fire()
 	{
-		this.fireRate = System.Convert.ToSingle(0.5);
+		this.fireRate = 0.5f;
 	}
 
 	public virtual void Update()

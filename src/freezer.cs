@@ -21,7 +21,7 @@ public class freezer : MonoBehaviour
 		if (Input.GetKeyDown("m") && tracker.timeOn == 1 && rigidbody.isKinematic == flag)
 		{
 			rigidbody.isKinematic = false;
-			rigidbody.AddForce((float)0 * Vector3.up);
+			rigidbody.AddForce(0 * Vector3.up);
 		}
 	}
 }

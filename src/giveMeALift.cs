@@ -15,7 +15,7 @@ public class giveMeALift : MonoBehaviour
 	public giveMeALift()
 	{
 		// Starting at 1 means nothing spawns until a trigger is consumed.
-		this.stop = System.Convert.ToInt32(1);
+		this.stop = 1;
 	}
 
 	public virtual void Start()
@@ -26,11 +26,11 @@ public class giveMeALift : MonoBehaviour
 	{
 		// A consumed trigger returns 0. The next frame spawns one box at each of pos1 and pos2,
 		// then re-arms.
-		if (this.stop == System.Convert.ToInt32(0))
+		if (this.stop == 0)
 		{
 			GameObject gameObject = (GameObject)Instantiate(box, pos1.transform.position, pos1.transform.rotation);
 			GameObject gameObject2 = (GameObject)Instantiate(box, pos2.transform.position, pos2.transform.rotation);
-			this.stop = System.Convert.ToInt32(1);
+			this.stop = 1;
 		}
 	}
 

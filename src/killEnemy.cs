@@ -14,7 +14,7 @@ public class killEnemy : MonoBehaviour
 	{
 		// Starts at 1. Consuming a trigger sets it to 0, which makes Update play Kill and destroy
 		// box.
-		this.kill = System.Convert.ToInt32(1);
+		this.kill = 1;
 	}
 
 	public virtual void Start()
@@ -23,11 +23,11 @@ public class killEnemy : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (this.kill == System.Convert.ToInt32(0))
+		if (this.kill == 0)
 		{
 			AudioSource.PlayClipAtPoint(Kill, transform.position);
 			UnityEngine.Object.Destroy(box);
-			this.kill = System.Convert.ToInt32(1);
+			this.kill = 1;
 		}
 	}
 

@@ -20,7 +20,7 @@ public class patrol : MonoBehaviour
 
 	public patrol()
 	{
-		this.dir = System.Convert.ToInt32(1);
+		this.dir = 1;
 	}
 
 	public virtual void Update()
@@ -33,11 +33,11 @@ public class patrol : MonoBehaviour
 		// frame.
 		float num = transform.localPosition.x;
 		if (stop == 0)
-			transform.Translate(moveSpeed * System.Convert.ToSingle(dir), (float)0, (float)0);
+			transform.Translate(moveSpeed * dir, 0f, 0f);
 		if (num >= topPoint)
-			dir = System.Convert.ToInt32(-1);
+			dir = -1;
 		if (num <= bottomPoint)
-			dir = System.Convert.ToInt32(1);
+			dir = 1;
 		// N stops and M resumes, only while time stop is on.
 		if (Input.GetKeyDown("n") && tracker.timeOn == 1 && stop == 0)
 			stop = 1;

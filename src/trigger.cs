@@ -22,6 +22,6 @@ public class trigger : MonoBehaviour
 	public virtual int Consume()
 	{
 		UnityEngine.Object.Destroy(gameObject);
-		return System.Convert.ToInt32(0);
+		return 0;
 	}
 }
