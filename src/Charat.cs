@@ -126,10 +126,8 @@ public class Charat : MonoBehaviour
         if (buttonDown && (this.grounded == flag) && (this.jumpLimit >= 10))
         {
             // Adds jumpSpeed to the current vertical velocity rather than replacing it.
-            float newY =
-                base.GetComponent<Rigidbody>().velocity.y + this.jumpSpeed;
             Vector3 velocity = base.GetComponent<Rigidbody>().velocity;
-            velocity.y = newY;
+            velocity.y += this.jumpSpeed;
             base.GetComponent<Rigidbody>().velocity = velocity;
             this.jumpLimit = 0;
         }

@@ -16,7 +16,6 @@ public class Clock : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider col)
     {
-        NewMoveChar component = (NewMoveChar) col.GetComponent(typeof(NewMoveChar));
         Tracker tracker = (Tracker) this.Track.GetComponent(typeof(Tracker));
         // Turns on the tracker's time mode, then the clock destroys itself so it can fire only
         // once.

@@ -67,7 +67,6 @@ public class NewCarControl : MonoBehaviour
     {
         bool flag = true;
         this.throttleforce = this.accel;
-        int rotateSpeed = this.rotateSpeed;
         // Each press of t toggles turbo.
         if (Input.GetKeyDown("t"))
         {
@@ -121,11 +120,11 @@ public class NewCarControl : MonoBehaviour
         }
         if (Input.GetKey("a"))
         {
-            base.transform.Rotate(0f, -rotateSpeed * Time.deltaTime, 0f);
+            base.transform.Rotate(0f, -this.rotateSpeed * Time.deltaTime, 0f);
         }
         if (Input.GetKey("d"))
         {
-            base.transform.Rotate(0f, rotateSpeed * Time.deltaTime, 0f);
+            base.transform.Rotate(0f, this.rotateSpeed * Time.deltaTime, 0f);
         }
         Vector3 velocity = base.GetComponent<Rigidbody>().velocity;
         // Above the cap, velocity keeps its direction and is rescaled to maxspeed; for example, a

@@ -119,48 +119,44 @@ public class NewMoveChar : MonoBehaviour
         if (Input.GetKey("e") && !(Time.time <= this.nextFire) && this.ammo != 0)
         {
             this.nextFire = Time.time + this.fireRate;
-            UnityEngine.Object projectile =
-                UnityEngine.Object.Instantiate(
-                    this.projectile1,
-                    this.pos1.transform.position,
-                    this.pos1.transform.rotation
-                );
+            UnityEngine.Object.Instantiate(
+                this.projectile1,
+                this.pos1.transform.position,
+                this.pos1.transform.rotation
+            );
             this.ammo--;
             AudioSource.PlayClipAtPoint(this.Shoot, base.transform.position);
         }
         if (Input.GetKey("q") && !(Time.time <= this.nextFire) && this.ammo != 0)
         {
             this.nextFire = Time.time + this.fireRate;
-            UnityEngine.Object projectile2 =
-                UnityEngine.Object.Instantiate(
-                    this.projectile2,
-                    this.pos2.transform.position,
-                    this.pos2.transform.rotation
-                );
+            UnityEngine.Object.Instantiate(
+                this.projectile2,
+                this.pos2.transform.position,
+                this.pos2.transform.rotation
+            );
             this.ammo--;
             AudioSource.PlayClipAtPoint(this.Shoot, base.transform.position);
         }
         if (Input.GetKey("c") && !(Time.time <= this.nextFire) && this.ammo != 0)
         {
             this.nextFire = Time.time + this.fireRate;
-            UnityEngine.Object projectile3 =
-                UnityEngine.Object.Instantiate(
-                    this.projectile4,
-                    this.pos3.transform.position,
-                    this.pos3.transform.rotation
-                );
+            UnityEngine.Object.Instantiate(
+                this.projectile4,
+                this.pos3.transform.position,
+                this.pos3.transform.rotation
+            );
             this.ammo--;
             AudioSource.PlayClipAtPoint(this.Shoot, base.transform.position);
         }
         if (Input.GetKey("z") && !(Time.time <= this.nextFire) && this.ammo != 0)
         {
             this.nextFire = Time.time + this.fireRate;
-            UnityEngine.Object projectile4 =
-                UnityEngine.Object.Instantiate(
-                    this.projectile4,
-                    this.pos4.transform.position,
-                    this.pos4.transform.rotation
-                );
+            UnityEngine.Object.Instantiate(
+                this.projectile4,
+                this.pos4.transform.position,
+                this.pos4.transform.rotation
+            );
             this.ammo--;
             AudioSource.PlayClipAtPoint(this.Shoot, base.transform.position);
         }

@@ -40,24 +40,18 @@ public class Runner : MonoBehaviour
 
 	public virtual void runLeft()
 	{
-		int num = 0;
 		Vector3 velocity = rigidbody.velocity;
-		float num2;
 		// The old x velocity is cleared first, so each turn starts from rest along x.
-		velocity.x = num2 = num;
-		Vector3 vector;
-		rigidbody.velocity = vector = velocity;
+		velocity.x = 0;
+		rigidbody.velocity = velocity;
 		rigidbody.AddForce(speed * Vector3.left);
 	}
 
 	public virtual void runRight()
 	{
-		int num = 0;
 		Vector3 velocity = rigidbody.velocity;
-		float num2;
-		velocity.x = num2 = num;
-		Vector3 vector;
-		rigidbody.velocity = vector = velocity;
+		velocity.x = 0;
+		rigidbody.velocity = velocity;
 		rigidbody.AddForce(speed * Vector3.right);
 	}
 }

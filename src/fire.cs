@@ -22,7 +22,7 @@ public class fire : MonoBehaviour
 		if (Input.GetKey("r") && Time.time > nextFire)
 		{
 			this.nextFire = Time.time + this.fireRate;
-			GameObject gameObject = (GameObject)Instantiate(projectile, transform.position, transform.rotation);
+			Instantiate(projectile, transform.position, transform.rotation);
 		}
 	}
 }

@@ -28,8 +28,8 @@ public class giveMeALift : MonoBehaviour
 		// then re-arms.
 		if (this.stop == 0)
 		{
-			GameObject gameObject = (GameObject)Instantiate(box, pos1.transform.position, pos1.transform.rotation);
-			GameObject gameObject2 = (GameObject)Instantiate(box, pos2.transform.position, pos2.transform.rotation);
+			Instantiate(box, pos1.transform.position, pos1.transform.rotation);
+			Instantiate(box, pos2.transform.position, pos2.transform.rotation);
 			this.stop = 1;
 		}
 	}
