@@ -68,7 +68,6 @@ public class Charat : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        bool flag = true;
         if (this.tDown)
         {
             this.caseVar = 1;
@@ -104,10 +103,8 @@ public class Charat : MonoBehaviour
         }
         // Force is added only while grounded and below Speed; at the cap, input adds nothing.
         if (
-            !(
-                base.GetComponent<Rigidbody>().velocity.magnitude >= this.Speed
-            )
-            && (this.grounded == flag)
+            base.GetComponent<Rigidbody>().velocity.magnitude < this.Speed
+            && this.grounded
         )
         {
             base.GetComponent<Rigidbody>().AddForce(
@@ -123,7 +120,7 @@ public class Charat : MonoBehaviour
         {
             this.jumpLimit++;
         }
-        if (buttonDown && (this.grounded == flag) && (this.jumpLimit >= 10))
+        if (buttonDown && this.grounded && (this.jumpLimit >= 10))
         {
             // Adds jumpSpeed to the current vertical velocity rather than replacing it.
             Vector3 velocity = base.GetComponent<Rigidbody>().velocity;

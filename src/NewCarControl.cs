@@ -65,7 +65,6 @@ public class NewCarControl : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         this.throttleforce = this.accel;
         // Each press of t toggles turbo.
         if (Input.GetKeyDown("t"))
@@ -74,7 +73,7 @@ public class NewCarControl : MonoBehaviour
             {
                 this.turbo = true;
             }
-            else if (this.turbo == flag)
+            else
             {
                 this.turbo = false;
             }
@@ -85,22 +84,22 @@ public class NewCarControl : MonoBehaviour
         {
             this.throttleforce = this.airAccel;
         }
-        if (!this.grounded && (this.turbo == flag))
+        if (!this.grounded && this.turbo)
         {
             this.throttleforce = this.AitTurbo;
         }
-        if ((this.grounded == flag) && !this.turbo)
+        if (this.grounded && !this.turbo)
         {
             this.throttleforce = this.accel;
         }
-        if ((this.grounded == flag) && (this.turbo == flag))
+        if (this.grounded && this.turbo)
         {
             this.throttleforce = this.TurboAccel;
         }
         // Positive Vertical pushes along -forward and negative along +forward, and only while
         // grounded.
         if (
-            !(Input.GetAxis("Vertical") <= 0)
+            Input.GetAxis("Vertical") > 0
             && this.grounded
         )
         {
@@ -110,7 +109,7 @@ public class NewCarControl : MonoBehaviour
             );
         }
         if (
-            !(Input.GetAxis("Vertical") >= 0)
+            Input.GetAxis("Vertical") < 0
             && this.grounded
         )
         {

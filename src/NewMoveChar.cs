@@ -72,7 +72,6 @@ public class NewMoveChar : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         if (Input.GetKey("i"))
         {
             // An ammo of -1 never reaches zero by decrementing, so the ammo != 0 checks below let
@@ -100,7 +99,7 @@ public class NewMoveChar : MonoBehaviour
         }
         if (
             Input.GetKeyDown("w")
-            && (this.grounded == flag)
+            && this.grounded
             && (this.nono != 1)
         )
         {
@@ -116,7 +115,7 @@ public class NewMoveChar : MonoBehaviour
         }
         // All four fire keys share nextFire, so there is at most one shot per fireRate (0.5 s by
         // default) across them. Each shot costs one ammo.
-        if (Input.GetKey("e") && !(Time.time <= this.nextFire) && this.ammo != 0)
+        if (Input.GetKey("e") && Time.time > this.nextFire && this.ammo != 0)
         {
             this.nextFire = Time.time + this.fireRate;
             UnityEngine.Object.Instantiate(
@@ -127,7 +126,7 @@ public class NewMoveChar : MonoBehaviour
             this.ammo--;
             AudioSource.PlayClipAtPoint(this.Shoot, base.transform.position);
         }
-        if (Input.GetKey("q") && !(Time.time <= this.nextFire) && this.ammo != 0)
+        if (Input.GetKey("q") && Time.time > this.nextFire && this.ammo != 0)
         {
             this.nextFire = Time.time + this.fireRate;
             UnityEngine.Object.Instantiate(
@@ -138,7 +137,7 @@ public class NewMoveChar : MonoBehaviour
             this.ammo--;
             AudioSource.PlayClipAtPoint(this.Shoot, base.transform.position);
         }
-        if (Input.GetKey("c") && !(Time.time <= this.nextFire) && this.ammo != 0)
+        if (Input.GetKey("c") && Time.time > this.nextFire && this.ammo != 0)
         {
             this.nextFire = Time.time + this.fireRate;
             UnityEngine.Object.Instantiate(
@@ -149,7 +148,7 @@ public class NewMoveChar : MonoBehaviour
             this.ammo--;
             AudioSource.PlayClipAtPoint(this.Shoot, base.transform.position);
         }
-        if (Input.GetKey("z") && !(Time.time <= this.nextFire) && this.ammo != 0)
+        if (Input.GetKey("z") && Time.time > this.nextFire && this.ammo != 0)
         {
             this.nextFire = Time.time + this.fireRate;
             UnityEngine.Object.Instantiate(
@@ -164,7 +163,7 @@ public class NewMoveChar : MonoBehaviour
         // The force is 1.5 times a normal jump: 27000 with the defaults.
         if (
             Input.GetKey("s")
-            && (this.grounded == flag)
+            && this.grounded
             && (this.nono != 1)
         )
         {

@@ -53,11 +53,11 @@ public class PingPongMover : MonoBehaviour
         if (this.stop == 0)
         {
             base.transform.Translate(0f, this.moveSpeed * this.dir, 0f);
-            if (!(y < this.topPoint))
+            if (y >= this.topPoint)
             {
                 this.dir = -1;
             }
-            if (!(y > this.bottomPoint))
+            if (y <= this.bottomPoint)
             {
                 this.dir = 1;
             }

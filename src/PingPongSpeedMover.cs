@@ -54,12 +54,12 @@ public class PingPongSpeedMover : MonoBehaviour
         if (this.freeze == 0)
         {
             base.transform.Translate(0f, this.moveSpeed * this.dir, 0f);
-            if (!(y < this.topPoint))
+            if (y >= this.topPoint)
             {
                 this.dir = -1;
                 this.speedfactor = this.testNums;
             }
-            if (!(y > this.bottomPoint))
+            if (y <= this.bottomPoint)
             {
                 this.dir = 1;
                 this.speedfactor = 1;

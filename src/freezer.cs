@@ -12,13 +12,12 @@ public class freezer : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		Tracker tracker = (Tracker)Track.GetComponent(typeof(Tracker));
 		// N makes the body kinematic, freezing physics, and M restores it. Both work only while
 		// time stop is on.
 		if (Input.GetKeyDown("n") && tracker.timeOn == 1 && !rigidbody.isKinematic)
 			rigidbody.isKinematic = true;
-		if (Input.GetKeyDown("m") && tracker.timeOn == 1 && rigidbody.isKinematic == flag)
+		if (Input.GetKeyDown("m") && tracker.timeOn == 1 && rigidbody.isKinematic)
 		{
 			rigidbody.isKinematic = false;
 			rigidbody.AddForce(0 * Vector3.up);
