@@ -17,12 +17,12 @@ public class AmmoPickup : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider col)
     {
-        NewMoveChar component = (NewMoveChar) col.GetComponent(typeof(NewMoveChar));
+        NewMoveChar newMoveChar = (NewMoveChar) col.GetComponent(typeof(NewMoveChar));
         // Only raises ammo up to AmmoAmount; a player already holding that much or more keeps
         // their count.
-        if (component.ammo < this.AmmoAmount)
+        if (newMoveChar.ammo < this.AmmoAmount)
         {
-            component.SetAmmo(this.AmmoAmount);
+            newMoveChar.SetAmmo(this.AmmoAmount);
         }
     }
 

@@ -13,11 +13,11 @@ public class FreezeKiller : MonoBehaviour
 
     public virtual void Update()
     {
-        Tracker component = (Tracker) this.Track.GetComponent(typeof(Tracker));
+        Tracker tracker = (Tracker) this.Track.GetComponent(typeof(Tracker));
         // While timeOn is 1, n freezes and m unfreezes. While frozen, entering does not kill.
         if (
             Input.GetKeyDown("n")
-            && (component.timeOn == 1)
+            && (tracker.timeOn == 1)
             && (this.freeze == 0)
         )
         {
@@ -25,7 +25,7 @@ public class FreezeKiller : MonoBehaviour
         }
         if (
             Input.GetKeyDown("m")
-            && (component.timeOn == 1)
+            && (tracker.timeOn == 1)
             && (this.freeze == 1)
         )
         {
@@ -36,10 +36,10 @@ public class FreezeKiller : MonoBehaviour
     public virtual void OnTriggerEnter(Collider col)
     {
         // The Player lookup happens on every entry; only the kill call depends on freeze.
-        Player component = (Player) col.GetComponent(typeof(Player));
+        Player player = (Player) col.GetComponent(typeof(Player));
         if (this.freeze == 0)
         {
-            component.kill();
+            player.kill();
         }
     }
 

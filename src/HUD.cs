@@ -26,7 +26,7 @@ public class HUD : MonoBehaviour
     {
         // Twelve entries with eight shown at once: disp must stay within 0 to 4 so that disp + 7
         // stays inside the array.
-        object[] inArgs = new object[12]
+        object[] lines = new object[12]
         {
             "________________________________________",
             "________________________________________",
@@ -57,7 +57,7 @@ public class HUD : MonoBehaviour
                     900f,
                     300f
                 ),
-                inArgs[this.disp]
+                lines[this.disp]
             },
             typeof(MonoBehaviour)
         );
@@ -72,7 +72,7 @@ public class HUD : MonoBehaviour
                     900f,
                     300f
                 ),
-                inArgs[this.disp + 1]
+                lines[this.disp + 1]
             },
             typeof(MonoBehaviour)
         );
@@ -87,7 +87,7 @@ public class HUD : MonoBehaviour
                     900f,
                     300f
                 ),
-                inArgs[this.disp + 2]
+                lines[this.disp + 2]
             },
             typeof(MonoBehaviour)
         );
@@ -102,7 +102,7 @@ public class HUD : MonoBehaviour
                     900f,
                     300f
                 ),
-                inArgs[this.disp + 3]
+                lines[this.disp + 3]
             },
             typeof(MonoBehaviour)
         );
@@ -117,7 +117,7 @@ public class HUD : MonoBehaviour
                     900f,
                     300f
                 ),
-                inArgs[this.disp + 4]
+                lines[this.disp + 4]
             },
             typeof(MonoBehaviour)
         );
@@ -132,7 +132,7 @@ public class HUD : MonoBehaviour
                     900f,
                     300f
                 ),
-                inArgs[this.disp + 5]
+                lines[this.disp + 5]
             },
             typeof(MonoBehaviour)
         );
@@ -147,7 +147,7 @@ public class HUD : MonoBehaviour
                     900f,
                     300f
                 ),
-                inArgs[this.disp + 6]
+                lines[this.disp + 6]
             },
             typeof(MonoBehaviour)
         );
@@ -162,7 +162,7 @@ public class HUD : MonoBehaviour
                     900f,
                     300f
                 ),
-                inArgs[this.disp + 7]
+                lines[this.disp + 7]
             },
             typeof(MonoBehaviour)
         );

@@ -15,8 +15,8 @@ public class KillWall : MonoBehaviour
     public virtual void OnTriggerEnter(Collider col)
     {
         // The entering collider must carry WallDies; Kill is called on every entry.
-        WallDies component = (WallDies) col.GetComponent(typeof(WallDies));
-        component.Kill();
+        WallDies wallDies = (WallDies) col.GetComponent(typeof(WallDies));
+        wallDies.Kill();
     }
 
     public virtual void Main()

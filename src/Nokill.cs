@@ -21,13 +21,13 @@ public class Nokill : MonoBehaviour
     public virtual void Update()
     {
         this.track = GameObject.Find("Tracker");
-        Tracker component = (Tracker) this.track.GetComponent(typeof(Tracker));
+        Tracker tracker = (Tracker) this.track.GetComponent(typeof(Tracker));
         // While timeOn is 1, n pauses this sound with zero pitch and m restores normal pitch.
-        if (Input.GetKey("n") && (component.timeOn == 1))
+        if (Input.GetKey("n") && (tracker.timeOn == 1))
         {
             this.A.pitch = 0f;
         }
-        if (Input.GetKey("m") && (component.timeOn == 1))
+        if (Input.GetKey("m") && (tracker.timeOn == 1))
         {
             this.A.pitch = 1f;
         }

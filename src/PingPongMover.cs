@@ -29,20 +29,20 @@ public class PingPongMover : MonoBehaviour
 
     public virtual void Update()
     {
-        Tracker component = (Tracker) this.Track.GetComponent(typeof(Tracker));
+        Tracker tracker = (Tracker) this.Track.GetComponent(typeof(Tracker));
         this.moveSpeed = this.speedof * Time.deltaTime;
         // y is read before the Translate below, so each turn check uses the height from before
         // this frame's step.
         float y = base.transform.localPosition.y;
         // n freezes the motion and m resumes it, but only while the tracker's timeOn is 1.
-        if (Input.GetKeyDown("n") && (component.timeOn == 1))
+        if (Input.GetKeyDown("n") && (tracker.timeOn == 1))
         {
             if (this.stop == 0)
             {
                 this.stop = 1;
             }
         }
-        if (Input.GetKeyDown("m") && (component.timeOn == 1))
+        if (Input.GetKeyDown("m") && (tracker.timeOn == 1))
         {
             if (this.stop == 1)
             {

@@ -30,20 +30,20 @@ public class PingPongSpeedMover : MonoBehaviour
 
     public virtual void Update()
     {
-        Tracker component = (Tracker) this.Track.GetComponent(typeof(Tracker));
+        Tracker tracker = (Tracker) this.Track.GetComponent(typeof(Tracker));
         // speedfactor is testNums on the way down and 1 on the way up. With the defaults (speedof
         // 2, testNums 10), that is 20 units per second falling and 2 rising.
         this.moveSpeed = this.speedof * Time.deltaTime * this.speedfactor;
         float y = base.transform.localPosition.y;
         // n freezes and m resumes, only while the tracker's timeOn is 1.
-        if (Input.GetKeyDown("n") && (component.timeOn == 1))
+        if (Input.GetKeyDown("n") && (tracker.timeOn == 1))
         {
             if (this.freeze == 0)
             {
                 this.freeze = 1;
             }
         }
-        if (Input.GetKeyDown("m") && (component.timeOn == 1))
+        if (Input.GetKeyDown("m") && (tracker.timeOn == 1))
         {
             if (this.freeze == 1)
             {

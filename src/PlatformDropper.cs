@@ -27,8 +27,8 @@ public class PlatformDropper : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider col)
     {
-        trigger component = (trigger) col.GetComponent(typeof(trigger));
-        this.stop = component.Consume();
+        trigger trigger = (trigger) col.GetComponent(typeof(trigger));
+        this.stop = trigger.Consume();
     }
 
     public virtual void Main()

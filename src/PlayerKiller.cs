@@ -13,8 +13,8 @@ public class PlayerKiller : MonoBehaviour
     public virtual void OnTriggerEnter(Collider col)
     {
         // The entering collider must carry Player; kill is called on every entry.
-        Player component = (Player) col.GetComponent(typeof(Player));
-        component.kill();
+        Player player = (Player) col.GetComponent(typeof(Player));
+        player.kill();
     }
 
     public virtual void Main()

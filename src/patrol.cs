@@ -31,12 +31,12 @@ public class patrol : MonoBehaviour
 		moveSpeed = Time.deltaTime * moveSpeed1;
 		// The position is read before the move, so a flip at topPoint or bottomPoint applies next
 		// frame.
-		float num = transform.localPosition.x;
+		float x = transform.localPosition.x;
 		if (stop == 0)
 			transform.Translate(moveSpeed * dir, 0f, 0f);
-		if (num >= topPoint)
+		if (x >= topPoint)
 			dir = -1;
-		if (num <= bottomPoint)
+		if (x <= bottomPoint)
 			dir = 1;
 		// N stops and M resumes, only while time stop is on.
 		if (Input.GetKeyDown("n") && tracker.timeOn == 1 && stop == 0)
