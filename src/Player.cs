@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Shows the ammo count and time-stop state, and sends the player to respawn, level reload, next
@@ -70,7 +69,7 @@ public class Player : MonoBehaviour
 	{
 		NewMoveChar newMoveChar = (NewMoveChar)Control.GetComponent(typeof(NewMoveChar));
 		GUI.skin = guiSkin;
-		GUI.Label(new Rect(ammoPos.x, ammoPos.y, 150f, 150f), RuntimeServices.op_Addition("ammo: ", newMoveChar.ammo));
+		GUI.Label(new Rect(ammoPos.x, ammoPos.y, 150f, 150f), "ammo: " + newMoveChar.ammo);
 		if (time == 1)
 			GUI.Label(new Rect(ammoPos.x, ammoPos.y + 20, 150f, 150f), "Time Stop: Active");
 		if (time == 0)

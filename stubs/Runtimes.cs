@@ -1,5 +1,5 @@
-// A plain stand-in for the two runtime calls that the scripts make into the UnityScript and Boo
-// runtimes, which ship with the Unity engine and are not served on their own.
+// A plain stand-in for the by-name call that the scripts make into the UnityScript runtime, which
+// ships with the Unity engine and is not served on its own.
 using System;
 using System.Linq;
 
@@ -16,13 +16,5 @@ namespace UnityScript.Lang
                 ?? throw new MissingMethodException(type.Name, name);
             return method.Invoke(target is Type ? null : target, args);
         }
-    }
-}
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static string op_Addition(string lhs, object rhs) => lhs + rhs;
     }
 }
